@@ -1,0 +1,12 @@
+namespace GoogleMobileAds.Api
+{
+        /// <summary>
+    /// User gender, if known.
+    /// </summary>
+    public enum Gender
+    {
+        Unknown,
+        Male,
+        Female
+    }
+}
