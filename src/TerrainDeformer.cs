@@ -1,11 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Sits on the Terrain; lowers its heightmap around a world point, deeper for more damage.
+/// Sits on the Terrain; lowers its heightmap at a world point, deeper for more damage.
 /// </summary>
 public class TerrainDeformer : MonoBehaviour {
 
-public int radius = 1;//cells lowered on each side of the point
 public float depthPerDamage = 0.001f;//share of the terrain's height
 
 	public void Damage(Vector3 point, float amount){
@@ -17,15 +16,9 @@ public float depthPerDamage = 0.001f;//share of the terrain's height
 	if (x < 0 || z < 0 || x >= res || z >= res){//off the terrain
 	return;
 	}
-	float[,] heights = data.GetHeights(0, 0, res, res);
-	for (int i = z - radius; i <= z + radius; i++){
-		for (int j = x - radius; j <= x + radius; j++){
-			if (i >= 0 && j >= 0 && i < res && j < res){
-			heights[i, j] -= amount * depthPerDamage;
-			}
-		}
-	}
-	data.SetHeights(0, 0, heights);
+	float[,] heights = data.GetHeights(x, z, 1, 1);
+	heights[0, 0] -= amount * depthPerDamage;
+	data.SetHeights(x, z, heights);
 	}//end Damage
 
 }//end class

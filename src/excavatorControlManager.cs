@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class excavatorControlManager : MonoBehaviour {
 
-public float jointSpeed = 2;//the jaw sets 1 on dirt
+public float jointSpeed = 2;
 public GameObject sandHint;
 public GameObject sandHint2;
 

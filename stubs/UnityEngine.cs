@@ -15,23 +15,17 @@ public static class Engine {
 		foreach (var b in B()) if (started.Add(b)) b.Call("Start");
 		foreach (var name in new[] { "FixedUpdate", "Update" }) foreach (var b in B()) b.Call(name);
 		Time.time += .1f;
-		var due = invokes.FindAll(i => i.time <= Time.time);
-		invokes.RemoveAll(due.Contains);
-		due.ForEach(i => i.b.Call(i.name));
+		foreach (var i in invokes.FindAll(i => i.time <= Time.time)) { invokes.Remove(i); i.b.Call(i.name); }
 		Input.keys.Clear();
 	}
 }
 
 public class Object {
-	public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) {
-		var copy = new GameObject { tag = original.tag };
-		copy.transform.position = position;
-		return copy;
-	}
+	public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) => new() { tag = original.tag, transform = { position = position } };
 }
 
 public class GameObject : Object {
-	public string tag = "Untagged";
+	public string tag;
 	public bool activeSelf = true;
 	public Transform transform;
 	internal List<Component> components = new();
@@ -51,7 +45,7 @@ public class Component : Object {
 	public T GetComponent<T>() => gameObject.GetComponent<T>();
 	internal void Call(string name, object arg = null) {
 		var m = GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-		m?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length > 0 ? new[] { arg } : null, null);
+		m?.Invoke(this, m.GetParameters().Length > 0 ? new[] { arg } : null);
 	}
 }
 
@@ -61,9 +55,10 @@ public class MonoBehaviour : Component {
 
 public class Transform : Component {
 	Vector3 local; Transform up;
+	Vector3 origin => up?.position ?? default;
 	public Quaternion rotation;
 	public Vector3 localEulerAngles;
-	public Vector3 position { get => up == null ? local : up.position + local; set => local = up == null ? value : value - up.position; }
+	public Vector3 position { get => origin + local; set => local = value - origin; }
 	public Transform parent { get => up; set { var p = position; up = value; position = p; } }
 	public Vector3 TransformDirection(Vector3 direction) => direction;
 }
@@ -91,11 +86,7 @@ public class Terrain : Component { public TerrainData terrainData; }
 public static class Time { public static float time; }
 public static class Application { public static int loadedLevel = -1; public static void LoadLevel(int index) => loadedLevel = index; }
 
-public static class Debug {
-	public static bool paused;
-	public static void DrawRay(Vector3 start, Vector3 direction, Color color) { }
-	public static void Break() => paused = true;
-}
+public static class Debug { public static bool paused; public static void DrawRay(Vector3 start, Vector3 direction, Color color) { } public static void Break() => paused = true; }
 
 public static class Mathf {
 	public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
@@ -112,13 +103,13 @@ public static class Input {
 public static class Physics {
 	public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) {
 		hit = default;
-		foreach (var c in Engine.all.Where(g => g.activeSelf).Select(g => g.GetComponent<Collider>()).Where(c => c != null)) {
-			float near = float.NegativeInfinity, far = float.PositiveInfinity;
+		foreach (var c in Engine.all.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<Collider>())) {
+			float near = 0, far = maxDistance;//a box holding the origin stays at 0: not hit
 			for (int i = 0; i < 3; i++) {
 				float low = c.transform.position[i] - c.size[i] / 2, a = (low - origin[i]) / direction[i], b = (low + c.size[i] - origin[i]) / direction[i];
 				near = Math.Max(near, Math.Min(a, b)); far = Math.Min(far, Math.Max(a, b));
 			}
-			if (near > 0 && near <= far && near <= maxDistance) { maxDistance = near; hit = new() { collider = c, point = origin + direction * near }; }
+			if (near > 0 && near <= far) { maxDistance = near; hit = new() { collider = c, point = origin + direction * near }; }
 		}
 		return hit.collider != null;
 	}

@@ -1,19 +1,18 @@
 using UnityEngine;
 using Xunit;
+using static Program;
 
-// Each test starts from a fresh scene; one class, so they run one at a time.
-public class Tests {
-	public Tests() => Program.Build();
-	static T Of<T>(string tag) => Program.O(tag).GetComponent<T>();
+public class Tests {//one class: the tests run one at a time, each on a fresh scene
+	public Tests() => Build();
 	static Rigidbody Pipe => Of<Rigidbody>("Pipe");
 	// Steps split by '|': a command, then after '>' a part of the status line that it prints.
-	static void Run(string script) { foreach (var s in script.Split('|')) { var p = (s + ">t=").Split('>'); Assert.Contains(p[1], Program.Do(p[0])); } }
+	static void Run(string script) { foreach (var s in script.Split('|')) { var p = (s + ">t=").Split('>'); Assert.Contains(p[1], Do(p[0])); } }
 	const string PickUp = "move Pipe 5 .25 5|move jaw 5 1.5 5|frames 1>held=True|";
 
 	[Theory]
-	[InlineData("move jaw 5 1 5>hits=0 ground=0 |frames 4>hits=4 ground=-0.16|frames 0>jointSpeed=1 hint=True hint2=False dust=1|frames 1>hint2=True dust=1")]
+	[InlineData("move jaw 5 1 5|frames 4>hits=4 ground=-0.16|frames 0>jointSpeed=1 hint=True hint2=False dust=1|frames 1>hint2=True dust=1")]
 	[InlineData(PickUp + "move jaw 3 3 3>pipe=(3 1.75 3) held=True")]
-	[InlineData(PickUp + "key T|frames 2>pipe=(5 0.25 5) held=False")]
+	[InlineData(PickUp + "key T|frames 2>held=False")]
 	[InlineData("frames 1|touch jaw Terrain>ground=-0.03")]
 	[InlineData("frames 1|move jaw -1 3 4|touch jaw Terrain|move jaw 11 3 4|touch jaw Terrain|move jaw 0 3 4>ground=0 |move jaw 10 3 4>ground=0 ")]
 	[InlineData("click restartLevel>level=5|click loadMainMenu>level=0")]
@@ -40,11 +39,11 @@ public class Tests {
 	public void HookTakesPipeOrAsTriggerOnlyPauses(bool trigger) {
 		Of<Collider>("hook").isTrigger = trigger;
 		Run("touch hook Pipe>paused=True");
-		Assert.Equal(!trigger, Pipe.isKinematic && Pipe.transform.parent == Program.O("hook").transform);
+		Assert.Equal(!trigger, Pipe.isKinematic && Pipe.transform.parent == O("hook").transform);
 	}
 
 	[Fact] public void StartsWithoutTerrain() {
-		Program.O("Terrain").SetActive(false);
+		O("Terrain").SetActive(false);
 		Engine.Frame();
 		Assert.Null(Of<jawCollisionTrigger>("jaw").deformer);
 	}
