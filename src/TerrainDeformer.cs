@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class TerrainDeformer : MonoBehaviour {
 
-public float depthPerDamage = 0.001f;//share of the terrain's height
-
 	public void Damage(Vector3 point, float amount){
 	TerrainData data = GetComponent<Terrain>().terrainData;
 	int res = data.heightmapResolution;
@@ -17,7 +15,7 @@ public float depthPerDamage = 0.001f;//share of the terrain's height
 	return;
 	}
 	float[,] heights = data.GetHeights(x, z, 1, 1);
-	heights[0, 0] -= amount * depthPerDamage;
+	heights[0, 0] -= amount / 1000;
 	data.SetHeights(x, z, heights);
 	}//end Damage
 

@@ -10,7 +10,7 @@ public static class Engine {
 	internal static List<(MonoBehaviour b, string name, float time)> invokes = new();
 	static HashSet<MonoBehaviour> started = new();
 	public static void Reset() { all.Clear(); invokes.Clear(); Input.axes.Clear(); Debug.paused = false; Application.loadedLevel = -1; }
-	public static void Frame() {//the host's call each frame
+	public static void Frame() {
 		List<MonoBehaviour> B() => all.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 		foreach (var b in B()) if (started.Add(b)) b.Call("Start");
 		foreach (var name in new[] { "FixedUpdate", "Update" }) foreach (var b in B()) b.Call(name);
@@ -34,7 +34,7 @@ public class GameObject : Object {
 	public static GameObject FindGameObjectWithTag(string tag) => Engine.all.FirstOrDefault(g => g.activeSelf && g.tag == tag);
 	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 	public T AddComponent<T>() where T : Component, new() { var c = new T { gameObject = this }; components.Add(c); return c; }
-	public void SendMessage(string name, object arg = null) { foreach (var c in components.ToList()) c.Call(name, arg); }
+	public void SendMessage(string name, object arg = null) { foreach (var c in components) c.Call(name, arg); }
 	public void SetActive(bool value) => activeSelf = value;
 }
 
@@ -70,7 +70,7 @@ public record struct Vector3(float x, float y, float z) {
 	public static Vector3 operator -(Vector3 a, Vector3 b) => a + -b;
 	public static Vector3 operator -(Vector3 a) => a * -1;
 	public static Vector3 operator *(Vector3 a, float f) => new(a.x * f, a.y * f, a.z * f);
-	public override string ToString() => $"({x:0.##} {y:0.##} {z:0.##})";
+	public override string ToString() => $"({x} {y} {z})";
 }
 
 public struct Quaternion { }
@@ -88,10 +88,7 @@ public static class Application { public static int loadedLevel = -1; public sta
 
 public static class Debug { public static bool paused; public static void DrawRay(Vector3 start, Vector3 direction, Color color) { } public static void Break() => paused = true; }
 
-public static class Mathf {
-	public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
-	public static int RoundToInt(float value) => (int)MathF.Round(value);
-}
+public static class Mathf { public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max); public static int RoundToInt(float value) => (int)MathF.Round(value); }
 
 public static class Input {
 	public static HashSet<KeyCode> keys = new();
@@ -104,7 +101,7 @@ public static class Physics {
 	public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) {
 		hit = default;
 		foreach (var c in Engine.all.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<Collider>())) {
-			float near = 0, far = maxDistance;//a box holding the origin stays at 0: not hit
+			float near = 0, far = maxDistance;//a box holding the origin is not hit
 			for (int i = 0; i < 3; i++) {
 				float low = c.transform.position[i] - c.size[i] / 2, a = (low - origin[i]) / direction[i], b = (low + c.size[i] - origin[i]) / direction[i];
 				near = Math.Max(near, Math.Min(a, b)); far = Math.Min(far, Math.Max(a, b));
@@ -119,13 +116,13 @@ public class TerrainData {
 	public int heightmapResolution;
 	public Vector3 size;
 	float[,] heights;
+	float[,] Heights => heights ??= new float[heightmapResolution, heightmapResolution];
 	public float[,] GetHeights(int x, int y, int width, int height) {
 		var r = new float[height, width];
-		for (int i = 0; i < r.Length; i++) r[i / width, i % width] = heights[y + i / width, x + i % width];
+		for (int i = 0; i < r.Length; i++) r[i / width, i % width] = Heights[y + i / width, x + i % width];
 		return r;
 	}
 	public void SetHeights(int x, int y, float[,] values) {
-		heights ??= new float[heightmapResolution, heightmapResolution];
-		for (int i = 0, w = values.GetLength(1); i < values.Length; i++) heights[y + i / w, x + i % w] = values[i / w, i % w];
+		for (int i = 0, w = values.GetLength(1); i < values.Length; i++) Heights[y + i / w, x + i % w] = values[i / w, i % w];
 	}
 }
