@@ -1,4 +1,4 @@
-// Stand-in for the ads types that the plug-in's client interfaces name.
+// Stand-in: empty ads types that the client interfaces name; nothing calls an ad service.
 namespace GoogleMobileAds.Api;
 
 public class AdSize { }

@@ -91,8 +91,7 @@ public static class Debug { public static bool paused; public static void DrawRa
 public static class Mathf { public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max); public static int RoundToInt(float value) => (int)MathF.Round(value); }
 
 public static class Input {
-	public static HashSet<KeyCode> keys = new();
-	public static Dictionary<string, float> axes = new();
+	public static HashSet<KeyCode> keys = new(); public static Dictionary<string, float> axes = new();
 	public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
 	public static float GetAxis(string name) => axes.GetValueOrDefault(name);
 }

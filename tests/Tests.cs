@@ -5,7 +5,7 @@ using static Program;
 public class Tests {
 	public Tests() => Build();
 	static Rigidbody Pipe => Of<Rigidbody>("Pipe");
-	static void Run(string script) {//steps "command>part of the status it prints", split by |
+	static void Run(string script) {//steps "command>part of its status" split by |
 		foreach (var s in script.Split('|')) { var p = (s + ">t=").Split('>'); Assert.Contains(p[1], Do(p[0])); }
 	}
 	const string PickUp = "move Pipe 5 .25 5|move jaw 5 1.5 5|frames 1|";
