@@ -51,8 +51,8 @@ joint2 = GameObject.FindGameObjectWithTag("joint2");
 	joint3 = GameObject.FindGameObjectWithTag("joint3");
 	}
 	
-	// Runs every frame while a pipe is held, so several delayed releases may queue; tripperPipe
-	// checks for null so repeats do nothing.
+	// Runs every frame while a pipe is held, so several delayed releases may queue; the first to
+	// run cancels the rest.
 	if (joint3.GetComponent<MouseLook>().rotationY < 25 && pipe != null){//release pipe
 	Invoke("tripperPipe",1);
 	}
@@ -61,11 +61,8 @@ joint2 = GameObject.FindGameObjectWithTag("joint2");
 	Invoke("tripperPipe",1);
 	}
 	
-	// Adds a fresh Rigidbody to the pipe; pipe is still set afterwards, so the jaw keeps treating
-	// it as held.
 	if (Input.GetKeyDown(KeyCode.T) && pipe != null){//Drops pipe
-	pipe.GetComponent<Collider>().gameObject.transform.parent = null;
-	pipe.gameObject.AddComponent<Rigidbody>();
+	tripperPipe();
 	}
 	
 	// The ray points along local down, reaching 2 units from the jaw.
@@ -111,6 +108,7 @@ joint2 = GameObject.FindGameObjectWithTag("joint2");
 		pipe.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
 		pipe=null;
 		pipeRelease = false;
+		CancelInvoke("tripperPipe");
 		}
 		}//end tripperPipe
 	

@@ -15,7 +15,7 @@ public static class Engine {
 		foreach (var b in B()) if (started.Add(b)) b.Call("Start");
 		foreach (var name in new[] { "FixedUpdate", "Update" }) foreach (var b in B()) b.Call(name);
 		Time.time += .1f;
-		foreach (var i in invokes.FindAll(i => i.time <= Time.time)) { invokes.Remove(i); i.b.Call(i.name); }
+		foreach (var i in invokes.FindAll(i => i.time <= Time.time)) if (invokes.Remove(i)) i.b.Call(i.name);
 		Input.keys.Clear();
 	}
 }
@@ -51,6 +51,7 @@ public class Component : Object {
 
 public class MonoBehaviour : Component {
 	public void Invoke(string name, float seconds) => Engine.invokes.Add((this, name, Time.time + seconds));
+	public void CancelInvoke(string name) => Engine.invokes.RemoveAll(i => i.b == this && i.name == name);
 }
 
 public class Transform : Component {

@@ -13,7 +13,7 @@ public class Tests {
 	[Theory]
 	[InlineData("move jaw 5 1 5|frames 4>hits=4 ground=-0.16|frames 0>jointSpeed=1 hint=True hint2=False dust=1|frames 1>hint2=True dust=1")]
 	[InlineData(PickUp + "move jaw 3 3 3>pipe=(3 1.75 3) held=True")]
-	[InlineData(PickUp + "key T|frames 2>held=False")]
+	[InlineData(PickUp + "move Pipe 8 .25 8|key T|frames 1>held=False|move jaw 8 1.5 8|frames 1>held=True")]
 	[InlineData("frames 1|touch jaw Terrain>ground=-0.03")]
 	[InlineData("frames 1|move jaw -1 3 4|touch jaw Terrain")]
 	[InlineData("click restartLevel>level=5|click loadMainMenu>level=0")]
@@ -25,7 +25,7 @@ public class Tests {
 		Run(PickUp + "frames 0");
 		Assert.Equal(RigidbodyConstraints.FreezeAll, Pipe.constraints);
 		Of<MouseLook>(joint).rotationY = -55;
-		Run("frames 9>held=True|frames 2>held=False");
+		Run("move Pipe 8 .25 8|frames 9>held=True|frames 2>held=False");
 		Assert.True(Of<jawCollisionTrigger>("jaw").pipe == null && Pipe.constraints == RigidbodyConstraints.None);
 	}
 
