@@ -54,15 +54,15 @@ joint2 = GameObject.FindGameObjectWithTag("joint2");
 	// Runs every frame while a pipe is held, so several delayed releases may queue; the first to
 	// run cancels the rest.
 	if (joint3.GetComponent<MouseLook>().rotationY < 25 && pipe != null){//release pipe
-	Invoke("tripperPipe",1);
+	Invoke("releasePipe",1);
 	}
 	
 	if (joint2.GetComponent<MouseLook>().rotationY < -50 && pipe != null){
-	Invoke("tripperPipe",1);
+	Invoke("releasePipe",1);
 	}
 	
 	if (Input.GetKeyDown(KeyCode.T) && pipe != null){//Drops pipe
-	tripperPipe();
+	releasePipe();
 	}
 	
 	// The ray points along local down, reaching 2 units from the jaw.
@@ -71,7 +71,7 @@ joint2 = GameObject.FindGameObjectWithTag("joint2");
 	RaycastHit hit;
 	if (Physics.Raycast (transform.position, -fwd, out hit, 2)){//if raycast hits anything
 
-		// pipeRelease blocks a second pickup until tripperPipe clears it.
+		// pipeRelease blocks a second pickup until releasePipe clears it.
 		if (hit.collider.gameObject.tag == "Pipe" && pipeRelease == false && canSensePipe == true){
 		pipe = hit.collider.gameObject;//pick up pipe
 		// Freezing the body stops physics from pulling the pipe off the jaw while parented.
@@ -102,15 +102,15 @@ joint2 = GameObject.FindGameObjectWithTag("joint2");
 
 	}//end Update
 	
-		void tripperPipe(){
+		void releasePipe(){
 		if (pipe != null){
 		pipe.GetComponent<Collider>().gameObject.transform.parent = null;
 		pipe.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
 		pipe=null;
 		pipeRelease = false;
-		CancelInvoke("tripperPipe");
+		CancelInvoke("releasePipe");
 		}
-		}//end tripperPipe
+		}//end releasePipe
 	
 		void OnCollisionEnter(Collision other) {
 		if (other.gameObject.tag == "Terrain"){
