@@ -66,10 +66,10 @@ joint2 = GameObject.FindGameObjectWithTag("joint2");
 	}
 	
 	// The ray points along local down, reaching 2 units from the jaw.
-	var fwd = transform.TransformDirection(Vector3.up);
-	Debug.DrawRay(transform.position, -fwd*2, Color.green);
+	var up = transform.TransformDirection(Vector3.up);
+	Debug.DrawRay(transform.position, -up*2, Color.green);
 	RaycastHit hit;
-	if (Physics.Raycast (transform.position, -fwd, out hit, 2)){//if raycast hits anything
+	if (Physics.Raycast (transform.position, -up, out hit, 2)){//if raycast hits anything
 
 		// pipeRelease blocks a second pickup until releasePipe clears it.
 		if (hit.collider.gameObject.tag == "Pipe" && pipeRelease == false && canSensePipe == true){
