@@ -55,12 +55,12 @@ public class MonoBehaviour : Component {
 }
 
 public class Transform : Component {
-	Vector3 local; Transform up;
-	Vector3 origin => up?.position ?? default;
+	Vector3 local; Transform above;
+	Vector3 origin => above?.position ?? default;
 	public Quaternion rotation;
 	public Vector3 localEulerAngles;
 	public Vector3 position { get => origin + local; set => local = value - origin; }
-	public Transform parent { get => up; set { var p = position; up = value; position = p; } }
+	public Transform parent { get => above; set { var p = position; above = value; position = p; } }
 	public Vector3 TransformDirection(Vector3 direction) => direction;
 }
 
