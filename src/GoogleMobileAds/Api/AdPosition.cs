@@ -1,6 +1,6 @@
 namespace GoogleMobileAds.Api
 {
-        /// <summary>
+    /// <summary>
     /// Represents the position of an ad banner on the screen.
     /// </summary>
     public enum AdPosition

@@ -1,6 +1,6 @@
 namespace GoogleMobileAds.Api
 {
-        /// <summary>
+    /// <summary>
     /// User gender, if known.
     /// </summary>
     public enum Gender
